@@ -1,0 +1,6 @@
+namespace AntiMalwareToolkit
+{
+    class DownloadManager
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Net;
+
+namespace AntiMalwareToolkit
+{
+    class WebCheck
+    {
+        public IWebProxy Proxy = WebRequest.GetSystemWebProxy();
+    }
+}
